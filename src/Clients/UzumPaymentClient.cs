@@ -38,9 +38,7 @@ namespace Clients.Uzum.Clients
             catch (Exception ex)
             {
                 Logger.Error(ex, "Не удалось создать инвойс: {ErrorMessage}", ex.Message);
-                // ErrorCode 0 makes IsSuccess true even on this exception path, so callers should
-                // also check Result.
-                return new BaseResponse<RegisterData> { ErrorCode = 0, Message = ex.Message };
+                return new BaseResponse<RegisterData> { Message = ex.Message };
             }
         }
 
@@ -52,12 +50,12 @@ namespace Clients.Uzum.Clients
             try
             {
                 var request = new RestRequest(PaymentStatusPath, Method.Post).AddJsonBody(requestBody, "application/json");
-                return RestClient.Execute<BaseResponse<StatusData>>(request, Logger).Data;
+                return RestClient.SafeExecute<BaseResponse<StatusData>>(request, Logger).Data;
             }
             catch (Exception ex)
             {
                 Logger.Error(ex, "Не удалось создать инвойс: {ErrorMessage}", ex.Message);
-                return new BaseResponse<StatusData> { ErrorCode = 0, Message = ex.Message };
+                return new BaseResponse<StatusData> { Message = ex.Message };
             }
         }
 
@@ -77,7 +75,7 @@ namespace Clients.Uzum.Clients
             catch (Exception ex)
             {
                 Logger.Error(ex, "Не удалось создать инвойс: {ErrorMessage}", ex.Message);
-                return new BaseResponse<RefundData> { ErrorCode = 0, Message = ex.Message };
+                return new BaseResponse<RefundData> { Message = ex.Message };
             }
         }
     }
