@@ -19,12 +19,18 @@ namespace Clients.Uzum.Tests
 
         public string Url { get; }
 
-        public StandInServer()
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
+            return port;
+        }
+
+        public StandInServer()
+        {
+            var port = FreePort();
             Url = $"http://127.0.0.1:{port}";
             var dotnet = Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet";
             var server = Path.Combine(AppContext.BaseDirectory, "UzumServer.dll");

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using Clients.Uzum.Clients;
 using Clients.Uzum.Enums;
@@ -89,11 +87,7 @@ namespace Clients.Uzum.Tests
         [Fact]
         public void ServerThatDoesNotAnswerGivesNull()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            Assert.Null(Client(server: $"http://127.0.0.1:{closedPort}").GetPaymentStatus(new StatusBody { TransactionId = "none" }));
+            Assert.Null(Client(server: $"http://127.0.0.1:{StandInServer.FreePort()}").GetPaymentStatus(new StatusBody { TransactionId = "none" }));
         }
     }
 }
