@@ -91,6 +91,9 @@ app.MapPost("/api/v1/acquiring/refund", (JsonObject body, HttpRequest request) =
 
 app.Run();
 
+/// <summary>
+/// One order kept in memory, with its amounts and its operation history.
+/// </summary>
 class Order
 {
     public string Id, Number, Status;
