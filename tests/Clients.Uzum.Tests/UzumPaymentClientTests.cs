@@ -75,7 +75,7 @@ namespace Clients.Uzum.Tests
             Assert.False(refused.IsSuccess);
             Assert.False(string.IsNullOrEmpty(refused.Message));
         }
-    
+
         [Fact]
         public void CallThatThrowsIsAFailureWithTheExceptionsMessage()
         {
