@@ -43,7 +43,7 @@ namespace Clients.Uzum.Clients
         }
 
         /// <summary>
-        /// Queries the order status. This uses Execute, not SafeExecute like the other two calls.
+        /// Queries the order status.
         /// </summary>
         public BaseResponse<StatusData> GetPaymentStatus(StatusBody requestBody)
         {
